@@ -1,0 +1,99 @@
+using UnityEngine;
+
+/// <summary>
+/// Rotates around z to face either the follower's position or its own direction of travel. 57.29578
+/// converts radians to degrees.
+/// </summary>
+public class Linfront : MonoBehaviour
+{
+
+    public Vector3 currrentpo;
+    public Vector3 lastpot;
+	public GameObject follower;
+	public float lm;
+	public float alfa;
+	public bool look;
+    public bool movetolook;
+	public bool lokkatmouse;
+    bool rotating = true;
+	// Use this for initialization
+	void Start ()
+    {
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+
+        if (look)
+        {
+            currrentpo = follower.transform.position;
+            // Only x and y count, since the rotation is in the plane.
+            lm = Mathf.Sqrt(currrentpo.x * currrentpo.x + currrentpo.y * currrentpo.y);
+            // Points on an axis match no branch and keep the previous angle. A position at the
+            // origin gives zero length.
+            if (currrentpo.x > 0 && currrentpo.y > 0)
+            {
+                alfa = Mathf.Asin(currrentpo.y / lm) * 57.29578f;
+            }
+            if (currrentpo.x < 0 && currrentpo.y > 0)
+            {
+                // Left-side quadrants mirror the arcsine about 180 degrees. For example, (-1, 1)
+                // gives -45 + 180 = 135.
+                alfa = Mathf.Asin(currrentpo.y / lm) * -57.29578f + 180;
+            }
+            if (currrentpo.x < 0 && currrentpo.y < 0)
+            {
+                alfa = Mathf.Asin(currrentpo.y / lm) * -57.29578f + 180;
+            }
+            if (currrentpo.x > 0 && currrentpo.y < 0)
+            {
+                alfa = Mathf.Asin(currrentpo.y / lm) * 57.29578f;
+            }
+            transform.rotation = Quaternion.Euler(0, 0, alfa);
+
+        }
+
+        if (movetolook)
+        {
+            // Collisions pause turning until contact ends.
+            if (rotating)
+            {
+                if (lastpot != transform.position)
+                {
+                    Vector3 Mm = (transform.position - lastpot);
+                    lm = Mathf.Sqrt(Mm.x * Mm.x + Mm.y * Mm.y);
+                    if (Mm.x > 0 && Mm.y > 0)
+                    {
+                        alfa = Mathf.Asin(Mm.y / lm) * 57.29578f;
+                    }
+                    if (Mm.x < 0 && Mm.y > 0)
+                    {
+                        alfa = Mathf.Asin(Mm.y / lm) * -57.29578f + 180;
+                    }
+                    if (Mm.x < 0 && Mm.y < 0)
+                    {
+                        alfa = Mathf.Asin(Mm.y / lm) * -57.29578f + 180;
+                    }
+                    if (Mm.x > 0 && Mm.y < 0)
+                    {
+                        alfa = Mathf.Asin(Mm.y / lm) * 57.29578f;
+                    }
+                    transform.rotation = Quaternion.Euler(0, 0, alfa);
+                    // The last position updates only after a move, so a still object keeps its
+                    // heading.
+                    lastpot = transform.position;
+                }
+            }
+        }
+    }
+    private void OnCollisionEnter(Collision collision)
+    {
+        rotating = false;
+    }
+    private void OnCollisionExit(Collision collision)
+    {
+        rotating = true;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Has no members yet.
+/// </summary>
+public class Playernum : MonoBehaviour
+{
+  
+}

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using UnityEngine.Analytics;
+
+/// <summary>
+/// Menu state. It saves board size, border rule and player count to PlayerPrefs for the game scene.
+/// </summary>
+public class Menurallita : MonoBehaviour
+{
+    public GameObject pleyaname;
+    Canvas canvas;
+    public List<GameObject> namesspaces;
+    public bool bordes;
+    public int playersnumber = 2;
+    public float py;
+    public float xpo;
+    public int pleya = 1;
+    public int width; public int height; public int numplay;
+    public float spacebtwlines;
+    public void Bordersowned(bool a) {
+
+        bordes = a;
+    }
+    public void LoadScuare()
+    {
+       
+        SceneManager.LoadScene("Cuadraditou");
+    }
+    void Start()
+    {
+       canvas = FindObjectOfType<Canvas>();
+        
+
+
+
+    }
+    public void Width(string wi) {
+        // int.Parse throws on empty or non-numeric input, and then nothing is saved.
+        width = int.Parse(wi);
+        PlayerPrefs.SetInt("Width",width);
+
+
+    }
+    public void Height(string he) {
+        height = int.Parse(he);
+        PlayerPrefs.SetInt("Height", height);
+
+    }
+    public void Playersn(int pn) {
+        // The dropdown index starts at zero, which maps to two players.
+        playersnumber = pn+2;
+        
+    }
+    void Update()
+    {
+        // The border flag is written again every frame, so the last toggle state is the one saved.
+        if (bordes)
+        {
+            PlayerPrefs.SetInt("bordes", 1);
+        }
+        else {
+            PlayerPrefs.SetInt("bordes", 0);
+        }
+        if (numplay!=playersnumber) {
+            
+
+            PlayerPrefs.SetInt("nplayers", playersnumber);
+         
+        }
+
+    }
+    void Newpleya()
+    {
+        // The loop only moves numplay up, and the line after sets it equal anyway.
+        int cero = numplay - playersnumber;
+        if (cero < 0)
+        {
+            int cero2 = Mathf.Abs(cero);
+            for (int a = 0; a < cero2; a++)
+            {
+               
+
+                numplay++;
+            }
+
+        }
+        numplay = playersnumber;
+    }
+}
