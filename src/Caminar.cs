@@ -28,12 +28,11 @@ public class Caminar : MonoBehaviour
         // maxspd.
         if (thisonerbg.velocity.x > maxspd)
         {
-            // This constructor sets z to zero, so hitting the x cap also stops forward movement.
-            thisonerbg.velocity = new Vector3(maxspd, thisonerbg.velocity.y); 
+            thisonerbg.velocity = new Vector3(maxspd, thisonerbg.velocity.y, thisonerbg.velocity.z); 
         }
         if (thisonerbg.velocity.x < -maxspd)
         {
-            thisonerbg.velocity = new Vector3(-maxspd, thisonerbg.velocity.y);
+            thisonerbg.velocity = new Vector3(-maxspd, thisonerbg.velocity.y, thisonerbg.velocity.z);
         }
         if (thisonerbg.velocity.z > maxspd)
         {

@@ -77,7 +77,8 @@ public class Encuestas : MonoBehaviour
     {
         // This only steps the question index back. The tally incremented for that answer stays as
         // it was.
-        cuestion--;
+        if (cuestion > 0)
+            cuestion--;
         if (ultimos.Count > 0)
             ultimos.RemoveAt(ultimos.Count - 1);
     }

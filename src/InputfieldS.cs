@@ -13,6 +13,7 @@ public class InputfieldS : MonoBehaviour
     {
         text = GetComponentInChildren<Text>();
         Mr = FindObjectOfType<Menurallita>();
+        pleya = Mr.pleya;
         text.GetComponent<Text>().text = "player "+Mr.pleya;
         // Each new field raises the shared counter, and destroying it lowers the counter again.
         Mr.pleya++;
@@ -21,14 +22,15 @@ public class InputfieldS : MonoBehaviour
 
     }
     Text text;
+    int pleya;
     public InputField inputField;
 
 
     public void ValueChangeCheck(string a)
     {
-        // The key is read when the value changes, not when the field was created.
-        PlayerPrefs.SetString(Mr.pleya.ToString(), a);
-        Debug.Log(PlayerPrefs.GetString(Mr.pleya.ToString()));
+        // The field labelled "player 1" saves the name the game reads for its first player, "0".
+        PlayerPrefs.SetString((pleya - 1).ToString(), a);
+        Debug.Log(PlayerPrefs.GetString((pleya - 1).ToString()));
     }
     private void OnDestroy()
     {

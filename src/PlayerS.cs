@@ -31,9 +31,7 @@ public class PlayerS : MonoBehaviour
 
         if (caminar == "a")
         {
-            // An all-zero quaternion is not a valid rotation, so the result depends on how Unity
-            // handles it.
-            transform.rotation = new Quaternion(0, 0, 0, 0);
+            transform.rotation = Quaternion.identity;
             animperson.SetTrigger("caminar");
           // Position comes from hpot alone, so physics motion on x is overwritten by this step.
           hpot -= spd;

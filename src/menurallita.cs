@@ -67,20 +67,20 @@ public class Menurallita : MonoBehaviour
             
 
             PlayerPrefs.SetInt("nplayers", playersnumber);
-         
+            Newpleya();
         }
 
     }
     void Newpleya()
     {
-        // The loop only moves numplay up, and the line after sets it equal anyway.
+        // One name field a new player, under the canvas, one below the other.
         int cero = numplay - playersnumber;
         if (cero < 0)
         {
             int cero2 = Mathf.Abs(cero);
             for (int a = 0; a < cero2; a++)
             {
-               
+                namesspaces.Add(Instantiate(pleyaname, new Vector3(xpo, py - spacebtwlines * numplay), Quaternion.identity, canvas.transform));
 
                 numplay++;
             }
