@@ -84,8 +84,12 @@ public class JobTests
     {
         Run("Cuadraditou", "frames 1");
         Assert.Equal(Color.black, At<Rallita>(1, 0).rend.material.color);
+        Assert.True(At<Rallita>(10, -1).marked);
         Assert.False(At<Rallita>(2, -1).marked);
         Assert.Equal(2, At<CounterS>(1, -1).markedNeighbours);
+        // A claimed line ignores a click, and the turn stays.
+        Claim(1, 0);
+        Assert.Equal(0, Gamecontroller.GC.turn);
         Board();
         Assert.False(At<Rallita>(1, 0).marked);
     }

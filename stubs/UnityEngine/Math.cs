@@ -46,6 +46,8 @@ public struct Vector3
     // Equal when closer than 1e-5, as Unity compares.
     public static bool operator ==(Vector3 a, Vector3 b) => (a - b).magnitude < 1e-5f;
     public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
+    public override bool Equals(object o) => o is Vector3 v && this == v;
+    public override int GetHashCode() => (x, y, z).GetHashCode();
 
     public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 
