@@ -195,7 +195,7 @@ public static class Program
                 cam.AddComponent<Camera>();
                 Playerfollower follower = cam.AddComponent<Playerfollower>();
                 follower.sigueme = player; follower.ypot = 3; follower.zpot = -10;
-                Linfront arrow = Make("Flecha", 0, 0).AddComponent<Linfront>();
+                Linfront arrow = Make("Flecha", 0, -2).AddComponent<Linfront>();
                 arrow.look = true; arrow.follower = player;
                 GameObject pies = Make("Pies", 0, 0, 4);
                 Piesgenerator generator = pies.AddComponent<Piesgenerator>();

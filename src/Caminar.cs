@@ -9,6 +9,7 @@ public class Caminar : MonoBehaviour
 	public float spdjump;
 	public int maxspd;
 	public Rigidbody thisonerbg;
+	bool jump;
 	
 	// Use this for initialization
 	void Start ()
@@ -19,7 +20,11 @@ public class Caminar : MonoBehaviour
  	// Update is called once per frame
 	void Update ()
     {
-
+        // Key presses are read every frame; FixedUpdate may not run in the frame of the press.
+        if (Input.GetKeyDown("space"))
+        {
+            jump = true;
+        }
 	}
  
  	void FixedUpdate()
@@ -43,10 +48,11 @@ public class Caminar : MonoBehaviour
             thisonerbg.velocity = new Vector3(thisonerbg.velocity.x, thisonerbg.velocity.y, -maxspd);
         }
 
-        if (Input.GetKeyDown("space"))
+        if (jump)
         {
-            // A jump is allowed only when vertical speed is exactly zero.
-            if (thisonerbg.velocity.y == 0)
+            jump = false;
+            // A jump is allowed only when vertical speed is about zero, as it is on the ground.
+            if (Mathf.Abs(thisonerbg.velocity.y) < 0.01f)
             {
                thisonerbg.AddForce(Vector3.up * spdjump);
             }

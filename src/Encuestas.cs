@@ -50,35 +50,47 @@ public class Encuestas : MonoBehaviour
     public void A()
     {
         a[cuestion]++;
-        // This stores the new tally value, not which option was chosen.
-        ultimos.Add(a[cuestion]);
+        // This stores which option was chosen, so Delet can take its tally back.
+        ultimos.Add(0);
         cuestion++;
     }
     public void B()
     {
         b[cuestion]++;
-        ultimos.Add(b[cuestion]);
+        ultimos.Add(1);
         cuestion++;
 
 
     }
     public void C() {
         c[cuestion]++;
-        ultimos.Add(c[cuestion]);
+        ultimos.Add(2);
         cuestion++;
 
     }
     public void D() {
         d[cuestion]++;
-        ultimos.Add(d[cuestion]);
+        ultimos.Add(3);
         cuestion++;
     }
     public void Delet()
     {
-        // This only steps the question index back. The tally incremented for that answer stays as
-        // it was.
+        // This steps back one question and takes back the tally of the answer given there. Right
+        // after a survey wraps, that is the last question of the survey before.
+        if (cuestion == 0 && encuesta > 0)
+        {
+            cuestion = 15;
+            encuesta--;
+        }
         if (cuestion > 0)
+        {
             cuestion--;
+            int last = ultimos[ultimos.Count - 1];
+            if (last == 0) a[cuestion]--;
+            if (last == 1) b[cuestion]--;
+            if (last == 2) c[cuestion]--;
+            if (last == 3) d[cuestion]--;
+        }
         if (ultimos.Count > 0)
             ultimos.RemoveAt(ultimos.Count - 1);
     }

@@ -28,11 +28,11 @@ public class Linfront : MonoBehaviour
 
         if (look)
         {
-            currrentpo = follower.transform.position;
+            currrentpo = follower.transform.position - transform.position;
             // Only x and y count, since the rotation is in the plane.
             lm = Mathf.Sqrt(currrentpo.x * currrentpo.x + currrentpo.y * currrentpo.y);
-            // Points on an axis match no branch and keep the previous angle. A position at the
-            // origin gives zero length.
+            // Points on an axis match no branch and keep the previous angle. A follower at this
+            // object's position gives zero length.
             if (currrentpo.x > 0 && currrentpo.y > 0)
             {
                 alfa = Mathf.Asin(currrentpo.y / lm) * 57.29578f;

@@ -37,15 +37,15 @@ public class Menurallita : MonoBehaviour
 
     }
     public void Width(string wi) {
-        // int.Parse throws on empty or non-numeric input, and then nothing is saved.
-        width = int.Parse(wi);
-        PlayerPrefs.SetInt("Width",width);
+        // Empty or non-numeric input saves nothing.
+        if (int.TryParse(wi, out width))
+            PlayerPrefs.SetInt("Width",width);
 
 
     }
     public void Height(string he) {
-        height = int.Parse(he);
-        PlayerPrefs.SetInt("Height", height);
+        if (int.TryParse(he, out height))
+            PlayerPrefs.SetInt("Height", height);
 
     }
     public void Playersn(int pn) {

@@ -153,11 +153,11 @@ public class JobTests
     [Fact]
     public void SurveyTalliesEachAnswer()
     {
-        Run("Encuestas", "frames 1", "ui Encuestas B", "ui Encuestas B", "ui Encuestas Delet", "frames 1");
+        Run("Encuestas", "frames 1", "ui Encuestas B", "ui Encuestas B", "ui Encuestas Delet", "ui Encuestas C", "frames 1");
         Encuestas survey = Find<Encuestas>();
-        Assert.Equal(1, survey.b[1]);
-        Assert.Equal("b = 1", survey.btxt.text);
-        Assert.Equal("pregunta = 2", survey.cuestiontxt.text);
+        Assert.Equal(new[] { 1, 0 }, new[] { survey.b[0], survey.b[1] });
+        Assert.Equal(1, survey.c[1]);
+        Assert.Equal("pregunta = 3", survey.cuestiontxt.text);
     }
 
     [Fact]
@@ -172,6 +172,10 @@ public class JobTests
         }
         Assert.Equal("encuesta1", survey.encuestaTXT.text);
         Assert.Equal("pregunta = 1", survey.cuestiontxt.text);
+        // Delet right after the wrap takes back the last answer of the survey before.
+        More("ui Encuestas Delet", "frames 1");
+        Assert.Equal("pregunta = 15", survey.cuestiontxt.text);
+        Assert.Equal(0, survey.d[14]);
     }
 
     [Fact]
@@ -193,7 +197,7 @@ public class JobTests
     public void ArrowFacesThePlayerAndPiesTheirTravel()
     {
         Run("Caminar", "frames 2");
-        Assert.Equal(26.57, GameObject.Find("Flecha").GetComponent<Linfront>().alfa, 1);
+        Assert.Equal(56.31, GameObject.Find("Flecha").GetComponent<Linfront>().alfa, 1);
         Piesgenerator pies = Find<Piesgenerator>();
         Assert.Equal(pies.movetohere.name == "Izquierda" ? 143.13 : 36.87, pies.GetComponent<Linfront>().alfa, 1);
         // The player walks to the left of the arrow's axis.

@@ -115,6 +115,7 @@ public static class Mathf
     public static float Sqrt(float f) => (float)Math.Sqrt(f);
     public static float Asin(float f) => (float)Math.Asin(f);
     public static int Abs(int value) => Math.Abs(value);
+    public static float Abs(float value) => Math.Abs(value);
     public static float Clamp(float value, float min, float max) => Math.Max(min, Math.Min(max, value));
     public static int Clamp(int value, int min, int max) => Math.Max(min, Math.Min(max, value));
 }
