@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Rotates around z to face either the follower's position or its own direction of travel. 57.29578
-/// converts radians to degrees.
+/// Rotates around z to face either the follower's position or its own direction of travel.
 /// </summary>
 public class Linfront : MonoBehaviour
 {
@@ -35,21 +34,21 @@ public class Linfront : MonoBehaviour
             // object's position gives zero length.
             if (currrentpo.x > 0 && currrentpo.y > 0)
             {
-                alfa = Mathf.Asin(currrentpo.y / lm) * 57.29578f;
+                alfa = Mathf.Asin(currrentpo.y / lm) * Mathf.Rad2Deg;
             }
             if (currrentpo.x < 0 && currrentpo.y > 0)
             {
                 // Left-side quadrants mirror the arcsine about 180 degrees. For example, (-1, 1)
                 // gives -45 + 180 = 135.
-                alfa = Mathf.Asin(currrentpo.y / lm) * -57.29578f + 180;
+                alfa = Mathf.Asin(currrentpo.y / lm) * -Mathf.Rad2Deg + 180;
             }
             if (currrentpo.x < 0 && currrentpo.y < 0)
             {
-                alfa = Mathf.Asin(currrentpo.y / lm) * -57.29578f + 180;
+                alfa = Mathf.Asin(currrentpo.y / lm) * -Mathf.Rad2Deg + 180;
             }
             if (currrentpo.x > 0 && currrentpo.y < 0)
             {
-                alfa = Mathf.Asin(currrentpo.y / lm) * 57.29578f;
+                alfa = Mathf.Asin(currrentpo.y / lm) * Mathf.Rad2Deg;
             }
             transform.rotation = Quaternion.Euler(0, 0, alfa);
 
@@ -66,19 +65,19 @@ public class Linfront : MonoBehaviour
                     lm = Mathf.Sqrt(Mm.x * Mm.x + Mm.y * Mm.y);
                     if (Mm.x > 0 && Mm.y > 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * 57.29578f;
+                        alfa = Mathf.Asin(Mm.y / lm) * Mathf.Rad2Deg;
                     }
                     if (Mm.x < 0 && Mm.y > 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * -57.29578f + 180;
+                        alfa = Mathf.Asin(Mm.y / lm) * -Mathf.Rad2Deg + 180;
                     }
                     if (Mm.x < 0 && Mm.y < 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * -57.29578f + 180;
+                        alfa = Mathf.Asin(Mm.y / lm) * -Mathf.Rad2Deg + 180;
                     }
                     if (Mm.x > 0 && Mm.y < 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * 57.29578f;
+                        alfa = Mathf.Asin(Mm.y / lm) * Mathf.Rad2Deg;
                     }
                     transform.rotation = Quaternion.Euler(0, 0, alfa);
                     // The last position updates only after a move, so a still object keeps its

@@ -112,6 +112,8 @@ public struct Color
 
 public static class Mathf
 {
+    public const float Rad2Deg = 57.29578f;
+
     public static float Sqrt(float f) => (float)Math.Sqrt(f);
     public static float Asin(float f) => (float)Math.Asin(f);
     public static int Abs(int value) => Math.Abs(value);
