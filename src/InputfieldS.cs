@@ -8,15 +8,15 @@ using UnityEngine.Events;
 /// </summary>
 public class InputfieldS : MonoBehaviour
 {
-    Menurallita Mr;
+    Menurallita menu;
     void Start()
     {
         text = GetComponentInChildren<Text>();
-        Mr = FindObjectOfType<Menurallita>();
-        pleya = Mr.pleya;
-        text.GetComponent<Text>().text = "player "+Mr.pleya;
+        menu = FindObjectOfType<Menurallita>();
+        pleya = menu.pleya;
+        text.GetComponent<Text>().text = "player "+menu.pleya;
         // Each new field raises the shared counter, and destroying it lowers the counter again.
-        Mr.pleya++;
+        menu.pleya++;
         inputField = GetComponent<InputField>();
         inputField.onValueChanged.AddListener(delegate { ValueChangeCheck(inputField.text); }) ;
 
@@ -34,6 +34,6 @@ public class InputfieldS : MonoBehaviour
     }
     private void OnDestroy()
     {
-        Mr.pleya--;
+        menu.pleya--;
     }
 }

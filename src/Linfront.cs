@@ -61,23 +61,23 @@ public class Linfront : MonoBehaviour
             {
                 if (lastpot != transform.position)
                 {
-                    Vector3 Mm = (transform.position - lastpot);
-                    lm = Mathf.Sqrt(Mm.x * Mm.x + Mm.y * Mm.y);
-                    if (Mm.x > 0 && Mm.y > 0)
+                    Vector3 travel = (transform.position - lastpot);
+                    lm = Mathf.Sqrt(travel.x * travel.x + travel.y * travel.y);
+                    if (travel.x > 0 && travel.y > 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * Mathf.Rad2Deg;
+                        alfa = Mathf.Asin(travel.y / lm) * Mathf.Rad2Deg;
                     }
-                    if (Mm.x < 0 && Mm.y > 0)
+                    if (travel.x < 0 && travel.y > 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * -Mathf.Rad2Deg + 180;
+                        alfa = Mathf.Asin(travel.y / lm) * -Mathf.Rad2Deg + 180;
                     }
-                    if (Mm.x < 0 && Mm.y < 0)
+                    if (travel.x < 0 && travel.y < 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * -Mathf.Rad2Deg + 180;
+                        alfa = Mathf.Asin(travel.y / lm) * -Mathf.Rad2Deg + 180;
                     }
-                    if (Mm.x > 0 && Mm.y < 0)
+                    if (travel.x > 0 && travel.y < 0)
                     {
-                        alfa = Mathf.Asin(Mm.y / lm) * Mathf.Rad2Deg;
+                        alfa = Mathf.Asin(travel.y / lm) * Mathf.Rad2Deg;
                     }
                     transform.rotation = Quaternion.Euler(0, 0, alfa);
                     // The last position updates only after a move, so a still object keeps its

@@ -74,10 +74,10 @@ public class Menurallita : MonoBehaviour
     void Newpleya()
     {
         // One name field a new player, under the canvas, one below the other.
-        int cero = numplay - playersnumber;
-        if (cero < 0)
+        int difference = numplay - playersnumber;
+        if (difference < 0)
         {
-            int cero2 = Mathf.Abs(cero);
+            int cero2 = Mathf.Abs(difference);
             for (int a = 0; a < cero2; a++)
             {
                 namesspaces.Add(Instantiate(pleyaname, new Vector3(xpo, py - spacebtwlines * numplay), Quaternion.identity, canvas.transform));
