@@ -41,7 +41,7 @@ public class Caminar : MonoBehaviour
         }
         if (thisonerbg.velocity.z > maxspd)
         {
-            thisonerbg.velocity = new Vector3(thisonerbg.velocity.x, thisonerbg.velocity.y, (float)maxspd);
+            thisonerbg.velocity = new Vector3(thisonerbg.velocity.x, thisonerbg.velocity.y, maxspd);
         }
         if (thisonerbg.velocity.z < -maxspd)
         {

@@ -14,7 +14,7 @@ public class InputfieldS : MonoBehaviour
         text = GetComponentInChildren<Text>();
         menu = FindObjectOfType<Menurallita>();
         pleya = menu.pleya;
-        text.GetComponent<Text>().text = "player "+menu.pleya;
+        text.text = "player "+menu.pleya;
         // Each new field raises the shared counter, and destroying it lowers the counter again.
         menu.pleya++;
         inputField = GetComponent<InputField>();

@@ -77,8 +77,7 @@ public class Menurallita : MonoBehaviour
         int difference = numplay - playersnumber;
         if (difference < 0)
         {
-            int cero2 = Mathf.Abs(difference);
-            for (int a = 0; a < cero2; a++)
+            for (int a = 0; a < Mathf.Abs(difference); a++)
             {
                 namesspaces.Add(Instantiate(pleyaname, new Vector3(xpo, py - spacebtwlines * numplay), Quaternion.identity, canvas.transform));
 

@@ -28,8 +28,7 @@ public class Piesgenerator : MonoBehaviour
         if (modopies == 1) {
             // Random.Range(1, -1) on ints returns only 0 or 1 here, so "Derecha" is also chosen
             // for 0.
-            int waraa = Random.Range(1, -1);
-            if (waraa > 0)
+            if (Random.Range(1, -1) > 0)
             {
                 movetohere = GameObject.FindWithTag("Izquierda");
             }
